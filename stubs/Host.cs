@@ -67,10 +67,11 @@ namespace UnityEngine
 		{
 			string name = _pendingScene;
 			_pendingScene = null;
-			foreach(GameObject gameObject in objects.ToList())
+			foreach(Component component in objects.SelectMany(o => o.components).ToList())
 			{
-				Disable(gameObject);
-				gameObject.destroyed = true;
+				Disable(component);
+				component.destroyed = true;
+				component.gameObject.destroyed = true;
 			}
 			objects.Clear();
 			roots.Clear();
@@ -80,12 +81,9 @@ namespace UnityEngine
 			SceneManagement.SceneManager.activeSceneName = name;
 			if(sceneBuilder != null) sceneBuilder(name);
 			running = true;
-			foreach(GameObject gameObject in objects.ToList())
+			foreach(Component component in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList())
 			{
-				if(gameObject.activeInHierarchy)
-				{
-					WakeAll(gameObject);
-				}
+				Wake(component);
 			}
 		}
 
@@ -100,6 +98,23 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			_inFrame = true;
+			try
+			{
+				RunFrame(seconds);
+			}
+			finally
+			{
+				buttonsDown = new HashSet<string>();
+				_inFrame = false;
+			}
+			if(_pendingScene != null)
+			{
+				LoadPendingScene();
+			}
+		}
+
+		static void RunFrame(float seconds)
+		{
 			_frameCount++;
 			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
@@ -140,12 +155,6 @@ namespace UnityEngine
 			{
 				_destroys.Remove(destroy);
 				DestroyNow(destroy.obj);
-			}
-			buttonsDown = new HashSet<string>();
-			_inFrame = false;
-			if(_pendingScene != null)
-			{
-				LoadPendingScene();
 			}
 		}
 
@@ -216,12 +225,17 @@ namespace UnityEngine
 		{
 			foreach(Component component in gameObject.GetComponentsInChildren<Component>())
 			{
-				if(component.awoken && (!(component is Behaviour behaviour) || behaviour.enabled))
-				{
-					Send(component, "OnDisable");
-				}
-				if(component is MonoBehaviour monoBehaviour) StopCoroutines(monoBehaviour);
+				Disable(component);
 			}
+		}
+
+		static void Disable(Component component)
+		{
+			if(component.awoken && component.gameObject.activeInHierarchy && (!(component is Behaviour behaviour) || behaviour.enabled))
+			{
+				Send(component, "OnDisable");
+			}
+			if(component is MonoBehaviour monoBehaviour) StopCoroutines(monoBehaviour);
 		}
 
 		internal static void SetActive(GameObject gameObject, bool active)
@@ -260,10 +274,7 @@ namespace UnityEngine
 			}
 			else if(obj is Component component)
 			{
-				if(component.awoken && component.gameObject.activeInHierarchy && (!(component is Behaviour behaviour) || behaviour.enabled))
-				{
-					Send(component, "OnDisable");
-				}
+				Disable(component);
 				component.destroyed = true;
 				component.gameObject.components.Remove(component);
 			}
@@ -281,7 +292,7 @@ namespace UnityEngine
 			copy.transform.SetParent(parent);
 			foreach(var pair in map.Where(p => p.Key is Component))
 			{
-				for(Type type = pair.Key.GetType(); type != typeof(Component); type = type.BaseType)
+				for(Type type = pair.Key.GetType(); type != typeof(Transform) && type != typeof(Component); type = type.BaseType)
 				{
 					foreach(FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{

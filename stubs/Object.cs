@@ -92,12 +92,11 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			// Disabled while still active, woken once active.
 			bool wasActive = activeInHierarchy;
+			if(wasActive && !value) Host.SetActive(this, false);
 			activeSelf = value;
-			if(wasActive != activeInHierarchy)
-			{
-				Host.SetActive(this, value);
-			}
+			if(!wasActive && activeInHierarchy) Host.SetActive(this, true);
 		}
 
 		public T AddComponent<T>() where T : Component
