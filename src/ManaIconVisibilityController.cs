@@ -43,10 +43,10 @@ public class ManaIconVisibilityController : MonoBehaviour
 		for(int i=0; i < manaIcons.Length; i++)
 		{
 			manaIcons[i].enabled = isActive;
-			// The fourth icon follows extraMana whatever isActive is.
+			// The fourth icon shows only with extraMana.
 			if(i == 3)
 			{
-				manaIcons[i].enabled = GameManager.Instance.extraMana;
+				manaIcons[i].enabled = isActive && GameManager.Instance.extraMana;
 			}
 		}
 	}

@@ -33,13 +33,15 @@ public class ScorePanelController : MonoBehaviour
 	IEnumerator SetChildSpriteREndererAlpha()
 	{
 		SpriteRenderer[] allSpriteRenderer = GetComponentsInChildren<SpriteRenderer>();
-		// Stops once the group is fully opaque; the last frame left behind may be just under 1.
-		while(_canvasGroup.alpha < 1f)
+		// Runs until the sprites have been given the group's full alpha.
+		float alpha = 0f;
+		while(alpha < 1f)
 		{
+			alpha = _canvasGroup.alpha;
 			for(int i=0; i < allSpriteRenderer.Length; i++)
 			{
 				allSpriteRenderer[i].enabled = true;
-				allSpriteRenderer[i].color = new Color(1f, 1f, 1f, _canvasGroup.alpha);
+				allSpriteRenderer[i].color = new Color(1f, 1f, 1f, alpha);
 			}
 			yield return null;
 		}
