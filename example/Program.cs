@@ -15,6 +15,7 @@ using UnityEngine.UI;
 public static class Program
 {
 	const float frameLength = 1f / 60f;
+	const string unknownScene = "scenes are MainMenu, Intro, Level1-3, BossLevel1-3, ChallengeLevel1-9 and TheEnd, not ";
 
 	static Dictionary<string, string> _shown = new Dictionary<string, string>();
 	static GameObject _sceneRoot;
@@ -22,9 +23,14 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Host.sceneBuilder = Scenes.Build;
-		SceneManager.LoadScene(args.Length > 0 ? args[0] : "MainMenu");
+		string line = args.Length > 0 ? args[0] : "MainMenu";
+		if(!Scenes.Exists(line))
+		{
+			Console.WriteLine(unknownScene + line);
+			return;
+		}
+		SceneManager.LoadScene(line);
 		Report();
-		string line;
 		while(!Host.hasQuit && (line = Console.ReadLine()) != null)
 		{
 			try
@@ -67,6 +73,7 @@ public static class Program
 				Screen.height = int.Parse(words[2]);
 				break;
 			case "load":
+				if(!Scenes.Exists(words[1])) throw new ArgumentException(unknownScene + words[1]);
 				SceneManager.LoadScene(words[1]);
 				break;
 			default:

@@ -13,14 +13,14 @@ public static class Scenes
 
 	static Transform _canvas;
 
+	public static bool Exists(string name)
+	{
+		return Regex.IsMatch(name, "^(MainMenu|Intro|TheEnd|(Boss)?Level[1-3]|ChallengeLevel[1-9])$");
+	}
+
 	public static void Build(string name)
 	{
 		Match level = Regex.Match(name, "^(Level|BossLevel|ChallengeLevel)([1-9])$");
-		if(name != "MainMenu" && name != "Intro" && name != "TheEnd" && (!level.Success || level.Groups[1].Value != "ChallengeLevel" && level.Groups[2].Value.CompareTo("3") > 0))
-		{
-			Console.WriteLine("unknown scene " + name + ": MainMenu, Intro, Level1-3, BossLevel1-3, ChallengeLevel1-9 or TheEnd");
-			return;
-		}
 		GameObject managers = Make("Managers", null, typeof(InputManager), typeof(AudioManager));
 		managers.tag = "Managers";
 		Make("EventSystem", null, typeof(EventSystem));
@@ -90,6 +90,7 @@ public static class Scenes
 			card.cardID = i;
 			card.price = 1000 + 250 * i;
 			card.cardKey = cardKeys[i];
+			card.GetComponent<CanvasGroup>().alpha = 0f;
 			bigCards.cards[i] = card.gameObject;
 		}
 		Panel<CardsWarningPanelController>("CardsWarningPanel");
