@@ -40,11 +40,6 @@ namespace UnityEngine
 			get { return objects; }
 		}
 
-		public static IReadOnlyList<Transform> Roots
-		{
-			get { return roots; }
-		}
-
 		internal static void Register(GameObject gameObject)
 		{
 			objects.Add(gameObject);

@@ -213,16 +213,6 @@ namespace UnityEngine
 			get { return _parent != null ? _parent.children : Host.roots; }
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
 		public void SetParent(Transform parent, bool worldPositionStays = true)
 		{
 			siblings.Remove(this);
