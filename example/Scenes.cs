@@ -27,8 +27,12 @@ public static class Scenes
 		_canvas = Make("Canvas", null, typeof(CanvasScaler), typeof(CanvasScalerFixer)).transform;
 
 		if(name == "MainMenu") MainMenu(managers);
-		else if(name == "Intro") Story(managers.AddComponent<IntroManager>(), typeof(StoryAnimationEvents), typeof(StoryBlackPanelController));
-		else if(name == "TheEnd") Story(null, typeof(TheEndAnimationEvents), typeof(TheEndBlackPanelController));
+		else if(name == "Intro")
+		{
+			managers.AddComponent<IntroManager>();
+			Story("Story", typeof(StoryAnimationEvents), typeof(StoryBlackPanelController));
+		}
+		else if(name == "TheEnd") Story("TheEnd", typeof(TheEndAnimationEvents), typeof(TheEndBlackPanelController));
 		else Level(managers, level.Groups[1].Value, int.Parse(level.Groups[2].Value));
 	}
 
@@ -118,9 +122,9 @@ public static class Scenes
 		FadeToBlack();
 	}
 
-	static void Story(IntroManager introManager, Type animationEvents, Type blackPanel)
+	static void Story(string animationName, Type animationEvents, Type blackPanel)
 	{
-		Make(animationEvents == typeof(StoryAnimationEvents) ? "Story" : "TheEnd", null, animationEvents);
+		Make(animationName, null, animationEvents);
 		Make("BlackPanel", _canvas, typeof(FadeCanvasGroup), blackPanel);
 	}
 
