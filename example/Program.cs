@@ -137,8 +137,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// What the screen shows: canvas groups, texts, images, toggles, sprites, positions, sibling order
-	/// and the selected object.
+	/// What the screen shows: canvas groups, texts, images, toggles, sprites, canvas scaler matches,
+	/// positions, sibling order and the selected object.
 	/// </summary>
 	static Dictionary<string, string> Snapshot()
 	{
@@ -167,6 +167,9 @@ public static class Program
 						break;
 					case SpriteRenderer sprite:
 						state[id + " sprite"] = (sprite.enabled ? "on" : "off") + ", alpha " + Number(sprite.color.a);
+						break;
+					case CanvasScaler scaler:
+						state[id + " match"] = Number(scaler.matchWidthOrHeight);
 						break;
 					case RectTransform rectTransform:
 						state[id + " position"] = rectTransform.anchoredPosition.ToString();
