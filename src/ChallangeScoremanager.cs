@@ -34,7 +34,7 @@ public class ChallangeScoremanager : MonoBehaviour
 			achieved[i] = endTime <= stopwatchTimes[i];
 			if(achieved[i])
 			{
-				SaveData.SetBool("ChallengeLevel" + GameManager.Instance.levelID + "Stopwatch" + i, true);
+				SaveData.SetBool(TimeLevelManager.Instance.StopwatchSaveKey(i), true);
 			}
 		}
 		PlayerPrefs.Save();

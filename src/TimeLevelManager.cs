@@ -22,8 +22,16 @@ public class TimeLevelManager : UnitySingleton<TimeLevelManager>
 	{
 		for(int i = 0; i < savedAchievedStopWatch.Length; i++)
 		{
-			savedAchievedStopWatch[i] = SaveData.GetBool("ChallengeLevel" + GameManager.Instance.levelID + "Stopwatch" + i);
+			savedAchievedStopWatch[i] = SaveData.GetBool(StopwatchSaveKey(i));
 		}
+	}
+
+	/// <summary>
+	/// The save key of this level's stopwatch with the given index.
+	/// </summary>
+	public string StopwatchSaveKey(int index)
+	{
+		return "ChallengeLevel" + GameManager.Instance.levelID + "Stopwatch" + index;
 	}
 
 	void OnEnable()
