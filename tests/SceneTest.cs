@@ -17,6 +17,8 @@ public abstract class SceneTest
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1f;
+		Screen.width = 1920;
+		Screen.height = 1080;
 		Host.hasQuit = false;
 		Host.joystickName = null;
 		Host.sceneBuilder = Scenes.Build;

@@ -48,8 +48,6 @@ public class SharedPartsTests : SceneTest
 		Screen.height = height;
 		Load("MainMenu");
 		Assert.Equal(match, Object.FindObjectOfType<CanvasScaler>().matchWidthOrHeight, 3);
-		Screen.width = 1920;
-		Screen.height = 1080;
 	}
 
 	[Fact]
