@@ -35,12 +35,13 @@ public class CardInformationPanelController : MainMenuPanelController {
 
 	public override void PanelDismissBack ()
 	{
-		// Dismissal only counts while the hint is still unseen; the visited flag is saved after
-		// the fade starts.
+		// Dismissal only counts while the hint is still unseen, and only a hint that was shown is
+		// saved as visited, after the fade starts.
 		if (SaveData.GetBool ("VisitedCardsMenu", false) == false) {
+			bool wasShown = isPanelActive;
 			base.PanelDismissBack ();
 
-			SaveData.SetBool ("VisitedCardsMenu", true, true);
+			if (wasShown) SaveData.SetBool ("VisitedCardsMenu", true, true);
 		}     
 	}
 }

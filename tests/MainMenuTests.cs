@@ -48,6 +48,7 @@ public class MainMenuTests : SceneTest
 		LoadMenu();
 		Menu.CallCardSelection();
 		Assert.Equal(MenuState.CardInformationWarning, Menu.menuState);
+		Wait(1.1f);
 		Menu.Back();
 		Assert.Equal(MenuState.CardSelection, Menu.menuState);
 
@@ -73,6 +74,8 @@ public class MainMenuTests : SceneTest
 	{
 		SaveData.SetInt("SavedGoldCount", 2000);
 		LoadMenu();
+		Menu.CallOptions();
+		Menu.Back();
 		Menu.CallCardSelection();
 		Wait(1.1f);
 		Assert.Equal("2000", TextOf("GoldCountText"));
