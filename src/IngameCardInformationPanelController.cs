@@ -46,6 +46,7 @@ public class IngameCardInformationPanelController : MonoBehaviour
 		if(!_dismissed)
 		{
 			_dismissed = true;
+			_canvasGroup.blocksRaycasts = false;
 
 			// Stops the Escape polling loop.
 			StopAllCoroutines();
@@ -82,7 +83,6 @@ public class IngameCardInformationPanelController : MonoBehaviour
 
 	void DismissButtonClicked()
 	{
-		_canvasGroup.blocksRaycasts = false;
 		DismissPanel();
 	}
 }

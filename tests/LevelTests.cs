@@ -160,6 +160,7 @@ public class LevelTests : SceneTest
 
 		Host.PressButton("Escape");
 		Wait(0.1f);
+		Assert.False(Find("CardInformationPanel").GetComponent<CanvasGroup>().blocksRaycasts);
 		Host.PressButton("Escape");
 		Wait(0.1f);
 		Find("CardInformationPanel").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
