@@ -41,7 +41,9 @@ public class SavedPanelController : MonoBehaviour
 	{
 		_fadeCanvasGroup.FadeIn(CustomEasing.EaseType.Linear, 0.5f);
 
-		// Started by name, so the string must match the coroutine method name exactly.
+		// A new notice restarts the wait, so an earlier one cannot cut it short. Started by name,
+		// so the string must match the coroutine method name exactly.
+		StopAllCoroutines();
 		StartCoroutine("DismmissBack");
 	}
 }
