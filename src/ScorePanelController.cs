@@ -30,7 +30,7 @@ public class ScorePanelController : MonoBehaviour
 		ChallangeScoremanager.OnCallMainScorePanel -= ActivatePanel;
 	}
 
-	IEnumerator SetChildSpriteREndererAlpha()
+	IEnumerator SetChildSpriteRendererAlpha()
 	{
 		SpriteRenderer[] allSpriteRenderer = GetComponentsInChildren<SpriteRenderer>();
 		// Runs until the sprites have been given the group's full alpha.
@@ -51,6 +51,6 @@ public class ScorePanelController : MonoBehaviour
 	{
 		_canvasGroup.blocksRaycasts = true;
 		_fadeCanvasGroup.FadeIn(CustomEasing.EaseType.Linear, 0.5f);
-		StartCoroutine(SetChildSpriteREndererAlpha());
+		StartCoroutine(SetChildSpriteRendererAlpha());
 	}
 }
