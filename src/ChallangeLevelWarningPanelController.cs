@@ -36,8 +36,8 @@ public class ChallangeLevelWarningPanelController : MainMenuPanelController {
 	/// The argument is the villager total required; the text shows the shortfall, e.g. 30 required
 	/// with 12 saved reads 18.
 	/// </summary>
-	void CallWarningPanel( int villagerCountText ){
-		_warningText.text = "You need to save ''" + (villagerCountText - _currentSavedVillager) + "'' or more villagers\nto unlock this level";
+	void CallWarningPanel( int villagerCount ){
+		_warningText.text = "You need to save ''" + (villagerCount - _currentSavedVillager) + "'' or more villagers\nto unlock this level";
 		PanelBringInForward ();
 	}
 }
