@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class SfxOnOffToggleState : MonoBehaviour {
 
 	void Start(){
-		bool muteMusic = SaveData.GetBool ("MuteSfx", true);
-		GetComponent<Toggle> ().isOn = muteMusic;
+		bool muteSfx = SaveData.GetBool ("MuteSfx", true);
+		GetComponent<Toggle> ().isOn = muteSfx;
 	}
 }
